@@ -339,6 +339,8 @@ namespace BlankCamera
 				{
 					formatStr.PixelFormat = Lumenera.USB.dll.LucamPixelFormat.PIXELFORMAT_16;
 				}
+				formatStr.FlagsX = 0;
+				formatStr.FlagsY = 0;
 				if(BinnedCheckBox.Checked)
 				{
 					formatStr.FlagsX = Lumenera.USB.dll.LucamFrameFormatFlag.FORMATFLAG_BINNING;
