@@ -32,7 +32,10 @@ namespace BlankCamera
 				Marshal.Copy(rgb, y*width*3, new IntPtr(bits.Scan0.ToInt64() + y*bits.Stride), width*3);
 			}
 			image.UnlockBits(bits);
-			imagePB.Image = image;
+			// Under Mono a PictureBox shows a 24-bit bitmap only from its second paint on; a copy
+			// (32 bits a pixel) shows at once.
+			imagePB.Image = new Bitmap(image);
+			image.Dispose();
 		}
 
 		/// <summary>
