@@ -871,6 +871,15 @@ namespace BlankCamera
 			CounterTB.Text = counter.ToString();
 			lastActionTs.Text = "Grab video Frame and save it to file";
 		}
+
+		/// <summary>
+		/// Closing the form validates the focused control only, as on Windows. Mono validates every
+		/// text box on close, and each Validated sends the fields to a camera that may be closed.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return Validate(true);
+		}
 		#region to avoid Generated code
 		/// <summary>
 		/// Clean up any resources being used.
