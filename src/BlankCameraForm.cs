@@ -502,28 +502,38 @@ namespace BlankCamera
 			}
 
 			//Setup snapshot struture
-			snap.Exposure = Convert.ToSingle(ExposureTB.Text);
-			snap.ExposureDelay = 0;
-			// The snapshot format is copied field by field from the live format, so the snapshot
-			// matches the current frame settings.
-			snap.Format.BinningX = formatStr.BinningX;
-			snap.Format.BinningY = formatStr.BinningY;
-			snap.Format.FlagsX = formatStr.FlagsX;
-			snap.Format.FlagsY = formatStr.FlagsY;
-			snap.Format.Height = formatStr.Height;
-			snap.Format.PixelFormat = formatStr.PixelFormat;
-			snap.Format.SubSampleX = formatStr.SubSampleX;
-			snap.Format.SubSampleY = formatStr.SubSampleY;
-			snap.Format.Width = formatStr.Width;
-			snap.Format.X = formatStr.X;
-			snap.Format.Y = formatStr.Y;
-			snap.Gain = Convert.ToSingle(GainTB.Text);
-			snap.ShutterType = Lumenera.USB.dll.LucamShutterType.SHUTTER_GLOBAL;
-			snap.StrobeDelay = 0;
-			snap.StrobeFlags = 0;
-			// Fixed timeout handed to the camera for this snapshot.
-			snap.Timeout = 5000;
-			snap.UseHwTrigger = false;
+			try
+			{
+				snap.Exposure = Convert.ToSingle(ExposureTB.Text);
+				snap.ExposureDelay = 0;
+				// The snapshot format is copied field by field from the live format, so the snapshot
+				// matches the current frame settings.
+				snap.Format.BinningX = formatStr.BinningX;
+				snap.Format.BinningY = formatStr.BinningY;
+				snap.Format.FlagsX = formatStr.FlagsX;
+				snap.Format.FlagsY = formatStr.FlagsY;
+				snap.Format.Height = formatStr.Height;
+				snap.Format.PixelFormat = formatStr.PixelFormat;
+				snap.Format.SubSampleX = formatStr.SubSampleX;
+				snap.Format.SubSampleY = formatStr.SubSampleY;
+				snap.Format.Width = formatStr.Width;
+				snap.Format.X = formatStr.X;
+				snap.Format.Y = formatStr.Y;
+				snap.Gain = Convert.ToSingle(GainTB.Text);
+				snap.ShutterType = Lumenera.USB.dll.LucamShutterType.SHUTTER_GLOBAL;
+				snap.StrobeDelay = 0;
+				snap.StrobeFlags = 0;
+				// Fixed timeout handed to the camera for this snapshot.
+				snap.Timeout = 5000;
+				snap.UseHwTrigger = false;
+			}
+			catch
+			{
+				MessageBox.Show("Error: Exposure and gain must be numbers", "Blank Camera", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+				lastActionTs.Text = "try to take snapshot";
+				this.UseWaitCursor = false;
+				return;
+			}
 
 			//Color sensors setup
 			Lumenera.USB.dll.LucamColorFormat colorFormat;

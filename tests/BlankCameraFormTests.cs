@@ -185,6 +185,28 @@ namespace BlankCamera.Tests
 		public void SnapShotShowsTheMonoFrameAtSixteenBitsSubsampled()
 		{
 			Connect(1);
+			// Exposure text that is no number is reported, and the wait cursor goes.
+			SetText("ExposureTB", "");
+			Form box = null;
+			Timer closer = new Timer();
+			closer.Interval = 200;
+			closer.Tick += delegate
+			{
+				box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Blank Camera");
+				if(box != null)
+				{
+					box.Close();
+				}
+			};
+			closer.Start();
+			Click("snapBtn");
+			closer.Dispose();
+			Assert.NotNull(box);
+			Assert.Equal("try to take snapshot", Status("lastActionTs").Text);
+			Assert.False(form.UseWaitCursor);
+			Assert.Empty(Application.OpenForms.OfType<imageDisplay>());
+			SetText("ExposureTB", "10");
+
 			SetText("xSubTB", "2");
 			SetText("ySubTB", "2");
 			Get<RadioButton>("bit16RBtn").PerformClick();
