@@ -316,6 +316,7 @@ namespace BlankCamera
 			catch
 			{
 				MessageBox.Show("Error: Cannot read frame format", "Blank Camera", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+				return;
 			}
 
 			//Stop Preview if active
