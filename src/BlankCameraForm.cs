@@ -791,6 +791,7 @@ namespace BlankCamera
 
 			string outFile = "";
 			int counter = 0;
+			bool saved = false;
 
 			//Read Format	
 			try
@@ -834,7 +835,7 @@ namespace BlankCamera
 				if(formatStr.PixelFormat == Lumenera.USB.dll.LucamPixelFormat.PIXELFORMAT_8) //if bit depth is 8
 				{
 					outFile = outFile + ".bmp";
-					Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, formatStr.PixelFormat, buffer, outFile);
+					saved = Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, formatStr.PixelFormat, buffer, outFile);
 				}
 				else // if bit depth is 16
 				{
@@ -844,7 +845,7 @@ namespace BlankCamera
 						MessageBox.Show("Not in littleEndian");
 					}
 					outFile = outFile + ".tiff";
-					Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, formatStr.PixelFormat, buffer, outFile);
+					saved = Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, formatStr.PixelFormat, buffer, outFile);
 				}
 			}
 			else // If color Camera
@@ -859,14 +860,14 @@ namespace BlankCamera
 					{
 						outFile = outFile + ".bmp";
 						Lumenera.USB.dll.LucamConvertFrameToRgb24(hcam, rgbOut24, buffer, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, formatStr.PixelFormat, ref userConversion);
-						Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PIXELFORMAT_RGB24, rgbOut24, outFile); 
+						saved = Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PIXELFORMAT_RGB24, rgbOut24, outFile); 
 					
 					}
 					else //if bit depth is 16
 					{
 						outFile = outFile + ".tiff";
 						Lumenera.USB.dll.LucamConvertFrameToRgb48(hcam, rgbOut24, buffer, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, formatStr.PixelFormat, ref userConversion);
-						Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PIXELFORMAT_RGB48, rgbOut24, outFile);
+						saved = Lumenera.USB.dll.LucamSaveImageEx(hcam, formatStr.Width/formatStr.SubSampleX, formatStr.Height/formatStr.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PIXELFORMAT_RGB48, rgbOut24, outFile);
 					}
 				}
 				catch
@@ -875,9 +876,21 @@ namespace BlankCamera
 					return;
 				}
 			}
-			// The counter advances only when the save path completes. It throws if the counter
-			// text is not an integer.
-			counter = Convert.ToInt32(CounterTB.Text);
+			if(!saved)
+			{
+				MessageBox.Show("Error: Cannot save image to file");
+				return;
+			}
+			// The counter advances only when the image is saved and the counter text is an integer.
+			try
+			{
+				counter = Convert.ToInt32(CounterTB.Text);
+			}
+			catch
+			{
+				MessageBox.Show("Error: Counter must be a whole number");
+				return;
+			}
 			counter++;
 			CounterTB.Text = counter.ToString();
 			lastActionTs.Text = "Grab video Frame and save it to file";
