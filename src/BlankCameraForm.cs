@@ -912,6 +912,11 @@ namespace BlankCamera
 		{
 			if( disposing )
 			{
+				// A camera still open when the form goes is closed as Disconnect closes it.
+				if(connectionBtn.Text == "Disconnect")
+				{
+					connectionBtn_Click(this, EventArgs.Empty);
+				}
 				if (components != null) 
 				{
 					components.Dispose();
