@@ -64,6 +64,24 @@ namespace BlankCamera.Tests
 			Application.DoEvents();
 		}
 
+		// Clicks the button while a timer hands the modal form that the click opens to answer.
+		void ClickAndAnswer(string name, Func<Form, bool> opened, Action<Form> answer)
+		{
+			Timer closer = new Timer();
+			closer.Interval = 200;
+			closer.Tick += delegate
+			{
+				Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(opened);
+				if(shown != null)
+				{
+					answer(shown);
+				}
+			};
+			closer.Start();
+			Click(name);
+			closer.Dispose();
+		}
+
 		ToolStripItem Status(string name)
 		{
 			return Get<StatusStrip>("statusStrip1").Items[name];
@@ -188,19 +206,11 @@ namespace BlankCamera.Tests
 			// Exposure text that is no number is reported, and the wait cursor goes.
 			SetText("ExposureTB", "");
 			Form box = null;
-			Timer closer = new Timer();
-			closer.Interval = 200;
-			closer.Tick += delegate
+			ClickAndAnswer("snapBtn", f => f.Text == "Blank Camera", shown =>
 			{
-				box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Blank Camera");
-				if(box != null)
-				{
-					box.Close();
-				}
-			};
-			closer.Start();
-			Click("snapBtn");
-			closer.Dispose();
+				box = shown;
+				box.Close();
+			});
 			Assert.NotNull(box);
 			Assert.Equal("try to take snapshot", Status("lastActionTs").Text);
 			Assert.False(form.UseWaitCursor);
@@ -314,20 +324,11 @@ namespace BlankCamera.Tests
 		{
 			Connect(1);
 			string shown = null;
-			Timer closer = new Timer();
-			closer.Interval = 200;
-			closer.Tick += delegate
+			ClickAndAnswer("aboutBtn", f => f is AboutForm, about =>
 			{
-				AboutForm about = Application.OpenForms.OfType<AboutForm>().FirstOrDefault();
-				if(about != null)
-				{
-					shown = string.Join("|", about.Controls.OfType<Label>().Select(l => l.Text));
-					about.Controls.OfType<Button>().Single().PerformClick();
-				}
-			};
-			closer.Start();
-			Click("aboutBtn");
-			closer.Dispose();
+				shown = string.Join("|", about.Controls.OfType<Label>().Select(l => l.Text));
+				about.Controls.OfType<Button>().Single().PerformClick();
+			});
 			Assert.Contains("0x3A2", shown);
 			Assert.Contains("20342", shown);
 		}
