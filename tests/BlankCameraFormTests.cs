@@ -106,14 +106,16 @@ namespace BlankCamera.Tests
 			return Application.OpenForms.OfType<T>().Last();
 		}
 
-		static Bitmap Image(imageDisplay display)
+		// The newest image window: its title starts with the prefix, and it shows a frame of that
+		// size with more than a few colours along its diagonal.
+		static Bitmap Shown(string prefix, Size size)
 		{
-			return (Bitmap)display.Controls.OfType<PictureBox>().Single().Image;
-		}
-
-		static int Distinct(Bitmap image)
-		{
-			return Enumerable.Range(0, 64).Select(n => image.GetPixel(n * image.Width / 64, n * image.Height / 64).ToArgb()).Distinct().Count();
+			imageDisplay display = Last<imageDisplay>();
+			Assert.StartsWith(prefix, display.Text);
+			Bitmap image = (Bitmap)display.Controls.OfType<PictureBox>().Single().Image;
+			Assert.Equal(size, image.Size);
+			Assert.True(Enumerable.Range(0, 64).Select(n => image.GetPixel(n * image.Width / 64, n * image.Height / 64).ToArgb()).Distinct().Count() > 4);
+			return image;
 		}
 
 		[Fact]
@@ -190,11 +192,7 @@ namespace BlankCamera.Tests
 		{
 			Connect(0);
 			Click("captureBtn");
-			imageDisplay display = Last<imageDisplay>();
-			Assert.StartsWith("Video_", display.Text);
-			Bitmap image = Image(display);
-			Assert.Equal(new Size(800, 600), image.Size);
-			Assert.True(Distinct(image) > 4);
+			Bitmap image = Shown("Video_", new Size(800, 600));
 			Color pixel = image.GetPixel(50, 500);
 			Assert.NotEqual(pixel.R, pixel.B);
 		}
@@ -221,11 +219,7 @@ namespace BlankCamera.Tests
 			SetText("ySubTB", "2");
 			Get<RadioButton>("bit16RBtn").PerformClick();
 			Click("snapBtn");
-			imageDisplay display = Last<imageDisplay>();
-			Assert.StartsWith("Snapshot_", display.Text);
-			Bitmap image = Image(display);
-			Assert.Equal(new Size(320, 240), image.Size);
-			Assert.True(Distinct(image) > 4);
+			Bitmap image = Shown("Snapshot_", new Size(320, 240));
 			Color pixel = image.GetPixel(100, 200);
 			Assert.True(pixel.R == pixel.G && pixel.G == pixel.B && pixel.R > 0);
 		}
