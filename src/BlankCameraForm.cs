@@ -547,9 +547,7 @@ namespace BlankCamera
 				snap.GainGrn2 = 1;
 				snap.GainRed = 1;
 
-				// The property comes back as a float, so it is cast to int before it becomes the
-				// enum.
-				colorFormat = (Lumenera.USB.dll.LucamColorFormat)(int)Lumenera.USB.api.GetProperty(hcam, Lumenera.USB.dll.LucamProperty.COLOR_FORMAT);
+				colorFormat = (Lumenera.USB.dll.LucamColorFormat)Lumenera.USB.api.GetProperty(hcam, Lumenera.USB.dll.LucamProperty.COLOR_FORMAT);
 				if(colorFormat != Lumenera.USB.dll.LucamColorFormat.FORMAT_MONO) // If it is a color camera set up color gains
 				{
 					snap.GainBlue = Lumenera.USB.api.GetProperty(hcam, Lumenera.USB.dll.LucamProperty.GAIN_BLUE);
