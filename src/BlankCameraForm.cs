@@ -185,7 +185,7 @@ namespace BlankCamera
 			else
 			{
 				string list;
-				Lumenera.USB.dll.LucamVersion[] pCamList = new Lumenera.USB.dll.LucamVersion[numCameras];
+				Lumenera.USB.dll.LucamVersion[] pCamList;
 				
 				/* Get version and serial information for all cameras found */
 				pCamList = Lumenera.USB.api.EnumCameras();
